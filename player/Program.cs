@@ -1,6 +1,5 @@
 using System;
 using System.Globalization;
-using System.IO;
 using UnityEngine;
 
 /// <summary>
@@ -10,33 +9,32 @@ using UnityEngine;
 public static class Program {
 
 	public static void Main () {
-		Run(Console.In);
-	}
-
-	public static void Run (TextReader input) {
 		Engine.Boot(Scenes.Build);
 		string line;
-		while (!Engine.HasQuit && (line = input.ReadLine()) != null) {
-			string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-			if (words.Length == 0)
-				continue;
-			switch (words[0]) {
-				case "wait":
-					Engine.Wait(Number(words[1]));
-					break;
-				case "click":
-					Engine.Click(Number(words[1]), Number(words[2]));
-					break;
-				case "key":
-					Engine.Key(Enum.Parse<KeyCode>(words[1]));
-					break;
-				case "look":
-					Console.Write(Engine.Look());
-					break;
-				default:
-					Console.WriteLine("Commands: wait S, click X Y, key Escape, look");
-					break;
-			}
+		while (!Engine.HasQuit && (line = Console.ReadLine()) != null)
+			Execute(line);
+	}
+
+	public static void Execute (string command) {
+		string[] words = command.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+		switch (words.Length == 0 ? "" : words[0]) {
+			case "":
+				break;
+			case "wait":
+				Engine.Wait(Number(words[1]));
+				break;
+			case "click":
+				Engine.Click(Number(words[1]), Number(words[2]));
+				break;
+			case "key":
+				Engine.Key(Enum.Parse<KeyCode>(words[1]));
+				break;
+			case "look":
+				Console.Write(Engine.Look());
+				break;
+			default:
+				Console.WriteLine("Commands: wait S, click X Y, key Escape, look");
+				break;
 		}
 	}
 
