@@ -264,12 +264,12 @@ public class MenuManager : MonoBehaviour
 
     void SendHighScoreTableIn()
     {
-        HOTween.To(HighScoreTable.transform, .5f, new TweenParms().Prop("position", TableInPosition).Ease(EaseType.EaseInBack));
+        HOTween.To(HighScoreTable.transform, .5f, new TweenParms().Prop("position", TableInPosition).Ease(EaseType.EaseOutBack));
     }
 
     void SendHighScoreTableOut()
     {
-        HOTween.To(HighScoreTable.transform, .5f, new TweenParms().Prop("position", TableOutPosition).Ease(EaseType.EaseOutBack));
+        HOTween.To(HighScoreTable.transform, .5f, new TweenParms().Prop("position", TableOutPosition).Ease(EaseType.EaseInBack));
     }
      public void OnHighScoreOKButtonClicked()
      {

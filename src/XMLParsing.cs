@@ -28,7 +28,7 @@ public class XMLParsing  {
 	
 	string getPath()
 	{
-		return Application.persistentDataPath + fileName;
+		return Path.Combine(Application.persistentDataPath, fileName);
 	}
 	
 	void loadXMLFromAsset() { // Load the XML Document from persistent data or from Resources

@@ -8,7 +8,7 @@ public class RuleTests : PlayerTest {
 
 	[Fact]
 	public void LevelsAreReadRowMajorAndAFileInPersistentDataComesBeforeTheBundledOne () {
-		string file = Application.persistentDataPath + "Game";
+		string file = Path.Combine(Application.persistentDataPath, "Game");
 		File.WriteAllText(file, "<Levels><Level id=\"7\"><matrix>" + string.Join(",", Enumerable.Range(0, 36)) + "</matrix><tap>3</tap></Level></Levels>");
 		try {
 			XMLParsing.Level level = Assert.Single(new XMLParsing(6, 6).Levels);
