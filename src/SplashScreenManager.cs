@@ -9,8 +9,7 @@ public class SplashScreenManager : MonoBehaviour {
 	public void Awake () {
         InitializeUnityAds();
 
-        // -1 is SleepTimeout.NeverSleep, so the screen does not dim.
-        Screen.sleepTimeout = -1;
+        Screen.sleepTimeout = SleepTimeout.NeverSleep;
 
         float topYPos = 7f, bottomYPos = 6f;
         // Viewport fractions keep letter spacing proportional to screen width; letters alternate
