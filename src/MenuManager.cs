@@ -311,17 +311,17 @@ public class MenuManager : MonoBehaviour
         IsMenuButtonClickable = false;
         SendMenuButtonOut();
         yield return new WaitForSeconds(1.2f);
-        SendStateTableIn();
+        SendStatsTableIn();
         yield return new WaitForSeconds(.5f);
         IsMenuButtonClickable = true;
     }
 
-    void SendStateTableIn()
+    void SendStatsTableIn()
     {
         HOTween.To(StatsTable.transform, .5f, new TweenParms().Prop("position", TableInPosition).Ease(EaseType.EaseOutBack));
     }
 
-    void SendStateTableOut()
+    void SendStatsTableOut()
     {
         HOTween.To(StatsTable.transform, .5f, new TweenParms().Prop("position", TableOutPosition).Ease(EaseType.EaseInBack));
     }
@@ -333,7 +333,7 @@ public class MenuManager : MonoBehaviour
     IEnumerator OnStatsOKButtonClickedCO()
     {
         IsMenuButtonClickable = false;
-        SendStateTableOut();
+        SendStatsTableOut();
         yield return new WaitForSeconds(.5f);
         sendInMenuButton();
         yield return new WaitForSeconds(1.2f);
