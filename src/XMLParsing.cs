@@ -47,8 +47,7 @@ public class XMLParsing  {
 	void readXML() {
 		
 		foreach (XmlElement node in xmlDoc.SelectNodes("Levels/Level")) {
-			Level l;
-			l = new Level();
+			Level l = new Level();
 			// int.Parse throws if the attribute is missing or not a number.
 			l.id = int.Parse(node.GetAttribute("id"));
 			l.matrix = getMatrix(node.SelectSingleNode("matrix").InnerText);
